@@ -1,0 +1,102 @@
+using Boo.Lang.Runtime;
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class explosion_manager : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.GameObject hit_sheild;
+	public UnityEngine.GameObject hit_small;
+	public UnityEngine.GameObject explosion_big;
+	public UnityEngine.GameObject explosion_mid;
+	public UnityEngine.GameObject explosion_small;
+	public UnityEngine.GameObject smoke_big;
+	public UnityEngine.GameObject smoke_trail;
+	public UnityEngine.GameObject smoke_trail_small;
+	public UnityEngine.GameObject spark;
+	public UnityEngine.AudioClip hitsound;
+	public UnityEngine.AudioClip hitSound_b;
+	public UnityEngine.AudioClip sheildsound;
+	public explosion_manager()
+	{
+	}
+	public virtual void Start()
+	{
+		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.transform);
+		while (enumerator.MoveNext())
+		{
+			object obj = enumerator.Current;
+			if (!(obj is UnityEngine.Transform))
+			{
+				obj = RuntimeServices.Coerce(obj, typeof(UnityEngine.Transform));
+			}
+			UnityEngine.Transform transform = (UnityEngine.Transform)obj;
+			transform.gameObject.SetActive(false);
+			UnityRuntimeServices.Update(enumerator, transform);
+		}
+		this.explosion_small.SetActive(true);
+		this.hit_small.SetActive(true);
+		this.hit_sheild.SetActive(true);
+	}
+	public virtual void do_hit_sheild(UnityEngine.Vector3 pos)
+	{
+		this.hit_sheild.GetComponent<UnityEngine.ParticleEmitter>().Emit(pos, UnityEngine.Vector3.zero, UnityEngine.Random.Range(1.6f, 3.1f), UnityEngine.Random.Range(0.2f, 0.4f), UnityEngine.Color.white);
+	}
+	public virtual void do_hit_small(UnityEngine.Vector3 pos)
+	{
+		this.hit_small.GetComponent<UnityEngine.ParticleEmitter>().Emit(pos, UnityEngine.Vector3.zero, UnityEngine.Random.Range(0.9f, 1.7f), UnityEngine.Random.Range(0.2f, 0.4f), UnityEngine.Color.white, (float)UnityEngine.Random.Range(0, 360), 0f);
+		UnityEngine.AudioSource.PlayClipAtPoint(this.hitSound_b, pos, (float)(1 - UnityEngine.PlayerPrefs.GetInt("sound")));
+	}
+	public virtual void do_explosion_big(UnityEngine.Vector3 pos)
+	{
+		UnityEngine.GameObject gameObject = null;
+		gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.explosion_big, pos, this.transform.rotation);
+		gameObject.SetActive(true);
+	}
+	public virtual void do_explosion_mid(UnityEngine.Vector3 pos)
+	{
+		UnityEngine.GameObject gameObject = null;
+		gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.explosion_mid, pos, this.transform.rotation);
+		gameObject.SetActive(true);
+	}
+	public virtual void do_explosion_small(UnityEngine.Vector3 pos)
+	{
+		this.explosion_small.GetComponent<UnityEngine.ParticleEmitter>().Emit(pos, UnityEngine.Vector3.zero, UnityEngine.Random.Range(1.5f, 6.1f), UnityEngine.Random.Range(0.2f, 0.9f), UnityEngine.Color.white, (float)UnityEngine.Random.Range(0, 360), 0f);
+		UnityEngine.AudioSource.PlayClipAtPoint(this.hitsound, pos, (float)(1 - UnityEngine.PlayerPrefs.GetInt("sound")));
+	}
+	public virtual void do_smoke_big(UnityEngine.Vector3 pos)
+	{
+		UnityEngine.GameObject gameObject = null;
+		gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.smoke_big, pos, this.transform.rotation);
+		gameObject.SetActive(true);
+	}
+	public virtual void do_spark(UnityEngine.Vector3 pos)
+	{
+		UnityEngine.GameObject gameObject = null;
+		gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.spark, pos, this.transform.rotation);
+		gameObject.SetActive(true);
+	}
+	public virtual void do_smoke_trail(int num, UnityEngine.Vector3 pos)
+	{
+		for (int i = 0; i < num; i++)
+		{
+			UnityEngine.GameObject gameObject = null;
+			gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.smoke_trail, pos, this.transform.rotation);
+			gameObject.SetActive(true);
+		}
+	}
+	public virtual void do_smoke_trail_small(int num, UnityEngine.Vector3 pos)
+	{
+		for (int i = 0; i < num; i++)
+		{
+			UnityEngine.GameObject gameObject = null;
+			gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.smoke_trail_small, pos, this.transform.rotation);
+			gameObject.SetActive(true);
+		}
+	}
+	public virtual void Main()
+	{
+	}
+}
