@@ -81,6 +81,7 @@ public sealed class AdTool
 					mainBarScript.LoadDateObj.SetActive (true);
 				}
 			}
+            SwiftSDK.ShowAd((int)position);
             AdVedioCallBack.Instance.SetCallback(sucessCallback);
             AdVedioCallBack.Instance.SetFailCallback(failCallback);
         }

@@ -134,15 +134,13 @@ public class ingame : MonoBehaviour
 	{
 		killed++;
 		refresh_ui();
-		// The win check runs before the wave check, so with killed equal to both counts the second
-		// wave still spawns after the report starts.
 		if (killed == ai_count)
 		{
 			mission_complete();
 		}
 		// Setting first_wave to -1 afterwards means this wave branch never fires again, since
 		// killed never goes negative.
-		if (killed == first_wave)
+		else if (killed == first_wave)
 		{
 			yield return new WaitForSeconds(2f);
 			ship_born.born_ai_last();
