@@ -11,9 +11,10 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float frame = 0.02f;
+        const int framesPerSecond = 50;
+        public const float frame = 1f / framesPerSecond;
         static long frames;
-        internal static double time { get { return frames / 50.0; } }
+        internal static double time { get { return (double)frames / framesPerSecond; } }
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly List<Repeat> repeats = new List<Repeat>();
@@ -122,7 +123,7 @@ namespace UnityEngine
                 if (part is Component && !(part is Transform))
                     foreach (FieldInfo field in Fields(part.GetType()))
                         if (field.GetValue(part) is object value && copies.TryGetValue(value, out object mapped)) field.SetValue(part, mapped);
-            foreach (object part in new List<object>(copies.Values))
+            foreach (object part in copies.Values)
                 if (part is MonoBehaviour behaviour) Wake(behaviour);
             return copy;
         }

@@ -252,10 +252,10 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public float volume = 1f;
-        public bool isPlaying;
         // The volume of the last clip played at a point.
         public static float clipVolume;
-        public void Play() { isPlaying = true; }
+        // Nothing is played here.
+        public void Play() { }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { clipVolume = volume; }
     }
 
