@@ -32,6 +32,11 @@ public class AdMangager : MonoBehaviour
 
             Instance = this;
         }
+        else
+        {
+            Destroy(this);
+            return;
+        }
 
         DontDestroyOnLoad(this);
     }

@@ -33,7 +33,7 @@ public class free_coin_con : UnityEngine.MonoBehaviour
 	{
 		System.TimeSpan elapsed = System.DateTime.Now - System.DateTime.Parse(UnityEngine.PlayerPrefs.GetString("freetime"));
 		int multi = UnityEngine.PlayerPrefs.GetInt("nextmulti");
-		int seconds_left = (int)((double)(35 + multi * multi * 15) - elapsed.TotalSeconds);
+		int seconds_left = (int)((double)(20 + multi * multi * 15) - elapsed.TotalSeconds);
 		if (seconds_left < 0)
 		{
 			seconds_left = 0;

@@ -312,7 +312,7 @@ public class ingame : MonoBehaviour
 		if (!loading.showad)
 		{
 			TimeSpan timeSpan = default(TimeSpan);
-			timeSpan = DateTime.Now - DateTime.Parse("6/5/2014 1:00:00 AM");
+			timeSpan = DateTime.Now - DateTime.Parse("6/5/2014 1:00:00 AM", System.Globalization.CultureInfo.InvariantCulture);
 			if (timeSpan.TotalSeconds > 1.0)
 			{
 				loading.showad = true;

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -175,6 +176,7 @@ public class BattleTests : Fresh
     [Fact]
     public void BattleAdsRefreshTheBannerAndShowTheInterstitialAtTheEnd()
     {
+        CultureInfo.CurrentCulture = new CultureInfo("ar-SA");
         Mission(0, 1);
         ingame game = Battle.Lay();
         Engine.Play(80.5f);

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,7 @@ public abstract class Fresh
         loading.levelname = null;
         ingame.is_mission = false;
         MyTool.isFinish = false;
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
     }
 
     protected static T Make<T>() where T : Component
