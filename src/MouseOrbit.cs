@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 [AddComponentMenu("Camera-Control/Mouse Orbit"), Serializable]
 public class MouseOrbit : MonoBehaviour
@@ -18,9 +17,9 @@ public class MouseOrbit : MonoBehaviour
     public virtual void Start()
     {
         cam_con = (cam_con) gameObject.GetComponent("cam_con");
-        Vector3 vector = transform.eulerAngles;
-        x = vector.y;
-        y = vector.x;
+        Vector3 angles = transform.eulerAngles;
+        x = angles.y;
+        y = angles.x;
         if (GetComponent<Rigidbody>()) GetComponent<Rigidbody>().freezeRotation = true;
     }
 
@@ -31,10 +30,10 @@ public class MouseOrbit : MonoBehaviour
             x = x + (Input.GetAxis("Mouse X") * xSpeed * Time.deltaTime) * (PlayerPrefs.GetFloat("control"));
             y = y - (Input.GetAxis("Mouse Y") * ySpeed * Time.deltaTime) * (PlayerPrefs.GetFloat("control"));
             y = ClampAngle(y, yMinLimit, yMaxLimit);
-            Quaternion quaternion = Quaternion.Euler(y, x, 0);
-            Vector3 vector = (quaternion * new Vector3(0f, 0f, -distance)) + new Vector3(target.position.x, 3.0f, target.position.z);
-            transform.rotation = quaternion;
-            transform.position = vector;
+            Quaternion rotation = Quaternion.Euler(y, x, 0);
+            Vector3 position = (rotation * new Vector3(0f, 0f, -distance)) + new Vector3(target.position.x, 3.0f, target.position.z);
+            transform.rotation = rotation;
+            transform.position = position;
         }
         else if (cam_con.ship_con) target = cam_con.ship_con.transform;
     }

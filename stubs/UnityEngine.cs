@@ -295,7 +295,3 @@ namespace UnityEngine
         public AddComponentMenu(string menuName) { }
     }
 }
-
-namespace UnityEngine.UI
-{
-}
