@@ -1,8 +1,6 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class explosion_manager : UnityEngine.MonoBehaviour
@@ -24,17 +22,9 @@ public class explosion_manager : UnityEngine.MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.transform);
-		while (enumerator.MoveNext())
+		foreach (UnityEngine.Transform child in this.transform)
 		{
-			object obj = enumerator.Current;
-			if (!(obj is UnityEngine.Transform))
-			{
-				obj = RuntimeServices.Coerce(obj, typeof(UnityEngine.Transform));
-			}
-			UnityEngine.Transform transform = (UnityEngine.Transform)obj;
-			transform.gameObject.SetActive(false);
-			UnityRuntimeServices.Update(enumerator, transform);
+			child.gameObject.SetActive(false);
 		}
 		this.explosion_small.SetActive(true);
 		this.hit_small.SetActive(true);

@@ -47,11 +47,9 @@ public class help : UnityEngine.MonoBehaviour
 	}
 	public virtual void off_help()
 	{
-		int num = 0;
-		UnityEngine.GameObject[] array = this.help_all;
-		for (int i = array.Length; num < i; num++)
+		foreach (UnityEngine.GameObject panel in this.help_all)
 		{
-			array[num].SetActive(false);
+			panel.SetActive(false);
 		}
 	}
 	public virtual void Main()

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class iab_con : UnityEngine.MonoBehaviour
@@ -51,14 +50,10 @@ public class iab_con : UnityEngine.MonoBehaviour
 	}
 	public virtual void iab_paid_list_com(System.Collections.ArrayList list)
 	{
-		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(list);
-		while (enumerator.MoveNext())
+		foreach (object sku in list)
 		{
-			object current = enumerator.Current;
-			this.paid_iab.Add(current.ToString());
-			UnityRuntimeServices.Update(enumerator, current);
-			Prime31.GoogleIAB.consumeProduct(current.ToString());
-			UnityRuntimeServices.Update(enumerator, current);
+			this.paid_iab.Add(sku.ToString());
+			Prime31.GoogleIAB.consumeProduct(sku.ToString());
 		}
 	}
 	public virtual void iab_paid_list_failed()
