@@ -36,54 +36,48 @@ public class explosion_manager : UnityEngine.MonoBehaviour
 	}
 	public virtual void do_hit_small(UnityEngine.Vector3 pos)
 	{
-		this.hit_small.GetComponent<UnityEngine.ParticleEmitter>().Emit(pos, UnityEngine.Vector3.zero, UnityEngine.Random.Range(0.9f, 1.7f), UnityEngine.Random.Range(0.2f, 0.4f), UnityEngine.Color.white, (float)UnityEngine.Random.Range(0, 360), 0f);
-		UnityEngine.AudioSource.PlayClipAtPoint(this.hitSound_b, pos, (float)(1 - UnityEngine.PlayerPrefs.GetInt("sound")));
+		this.hit_small.GetComponent<UnityEngine.ParticleEmitter>().Emit(pos, UnityEngine.Vector3.zero, UnityEngine.Random.Range(0.9f, 1.7f), UnityEngine.Random.Range(0.2f, 0.4f), UnityEngine.Color.white, UnityEngine.Random.Range(0, 360), 0f);
+		UnityEngine.AudioSource.PlayClipAtPoint(this.hitSound_b, pos, 1 - UnityEngine.PlayerPrefs.GetInt("sound"));
 	}
 	public virtual void do_explosion_big(UnityEngine.Vector3 pos)
 	{
-		UnityEngine.GameObject gameObject = null;
-		gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.explosion_big, pos, this.transform.rotation);
-		gameObject.SetActive(true);
+		UnityEngine.GameObject explosion = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.explosion_big, pos, this.transform.rotation);
+		explosion.SetActive(true);
 	}
 	public virtual void do_explosion_mid(UnityEngine.Vector3 pos)
 	{
-		UnityEngine.GameObject gameObject = null;
-		gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.explosion_mid, pos, this.transform.rotation);
-		gameObject.SetActive(true);
+		UnityEngine.GameObject explosion = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.explosion_mid, pos, this.transform.rotation);
+		explosion.SetActive(true);
 	}
 	public virtual void do_explosion_small(UnityEngine.Vector3 pos)
 	{
-		this.explosion_small.GetComponent<UnityEngine.ParticleEmitter>().Emit(pos, UnityEngine.Vector3.zero, UnityEngine.Random.Range(1.5f, 6.1f), UnityEngine.Random.Range(0.2f, 0.9f), UnityEngine.Color.white, (float)UnityEngine.Random.Range(0, 360), 0f);
-		UnityEngine.AudioSource.PlayClipAtPoint(this.hitsound, pos, (float)(1 - UnityEngine.PlayerPrefs.GetInt("sound")));
+		this.explosion_small.GetComponent<UnityEngine.ParticleEmitter>().Emit(pos, UnityEngine.Vector3.zero, UnityEngine.Random.Range(1.5f, 6.1f), UnityEngine.Random.Range(0.2f, 0.9f), UnityEngine.Color.white, UnityEngine.Random.Range(0, 360), 0f);
+		UnityEngine.AudioSource.PlayClipAtPoint(this.hitsound, pos, 1 - UnityEngine.PlayerPrefs.GetInt("sound"));
 	}
 	public virtual void do_smoke_big(UnityEngine.Vector3 pos)
 	{
-		UnityEngine.GameObject gameObject = null;
-		gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.smoke_big, pos, this.transform.rotation);
-		gameObject.SetActive(true);
+		UnityEngine.GameObject smoke = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.smoke_big, pos, this.transform.rotation);
+		smoke.SetActive(true);
 	}
 	public virtual void do_spark(UnityEngine.Vector3 pos)
 	{
-		UnityEngine.GameObject gameObject = null;
-		gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.spark, pos, this.transform.rotation);
-		gameObject.SetActive(true);
+		UnityEngine.GameObject spark = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.spark, pos, this.transform.rotation);
+		spark.SetActive(true);
 	}
 	public virtual void do_smoke_trail(int num, UnityEngine.Vector3 pos)
 	{
 		for (int i = 0; i < num; i++)
 		{
-			UnityEngine.GameObject gameObject = null;
-			gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.smoke_trail, pos, this.transform.rotation);
-			gameObject.SetActive(true);
+			UnityEngine.GameObject trail = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.smoke_trail, pos, this.transform.rotation);
+			trail.SetActive(true);
 		}
 	}
 	public virtual void do_smoke_trail_small(int num, UnityEngine.Vector3 pos)
 	{
 		for (int i = 0; i < num; i++)
 		{
-			UnityEngine.GameObject gameObject = null;
-			gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.smoke_trail_small, pos, this.transform.rotation);
-			gameObject.SetActive(true);
+			UnityEngine.GameObject trail = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.smoke_trail_small, pos, this.transform.rotation);
+			trail.SetActive(true);
 		}
 	}
 	public virtual void Main()

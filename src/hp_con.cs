@@ -21,11 +21,10 @@ public class hp_con : UnityEngine.MonoBehaviour
 		this.cur_hp = this.max_hp;
 		this.ai_con = (ai_con)this.gameObject.GetComponent("ai_con");
 		this.ship_con = (ship_con)this.gameObject.GetComponent("ship_con");
-		UnityEngine.GameObject gameObject = null;
-		gameObject = UnityEngine.GameObject.FindWithTag("explo");
-		if (gameObject)
+		UnityEngine.GameObject explo = UnityEngine.GameObject.FindWithTag("explo");
+		if (explo)
 		{
-			this.explosion_manager = (explosion_manager)gameObject.GetComponent("explosion_manager");
+			this.explosion_manager = (explosion_manager)explo.GetComponent("explosion_manager");
 		}
 	}
 	public virtual void Update()
@@ -34,7 +33,7 @@ public class hp_con : UnityEngine.MonoBehaviour
 	public virtual void GetDamage(int damage_in)
 	{
 		this.cur_hp -= damage_in;
-		if ((float)this.cur_hp > (float)this.max_hp * 0.65f)
+		if (this.cur_hp > this.max_hp * 0.65f)
 		{
 			this.smork_small.SetActive(true);
 			this.smork_big.SetActive(true);
@@ -42,13 +41,13 @@ public class hp_con : UnityEngine.MonoBehaviour
 			this.smork_big.GetComponent<UnityEngine.ParticleEmitter>().emit = false;
 			this.GetComponent<UnityEngine.Collider>().enabled = true;
 		}
-		else if ((float)this.cur_hp <= (float)this.max_hp * 0.65f && (float)this.cur_hp > (float)this.max_hp * 0.3f)
+		else if (this.cur_hp <= this.max_hp * 0.65f && this.cur_hp > this.max_hp * 0.3f)
 		{
 			this.smork_small.GetComponent<UnityEngine.ParticleEmitter>().emit = true;
 			this.smork_big.GetComponent<UnityEngine.ParticleEmitter>().emit = false;
 			this.GetComponent<UnityEngine.Collider>().enabled = true;
 		}
-		else if ((float)this.cur_hp <= (float)this.max_hp * 0.3f && this.cur_hp > 0)
+		else if (this.cur_hp <= this.max_hp * 0.3f && this.cur_hp > 0)
 		{
 			this.smork_small.GetComponent<UnityEngine.ParticleEmitter>().emit = false;
 			this.smork_big.GetComponent<UnityEngine.ParticleEmitter>().emit = true;
@@ -86,14 +85,12 @@ public class hp_con : UnityEngine.MonoBehaviour
 		{
 			return;
 		}
-		paodan_con paodan_con = null;
-		paodan_con = (paodan_con)other.GetComponent("paodan_con");
+		paodan_con paodan_con = (paodan_con)other.GetComponent("paodan_con");
 		if (paodan_con && paodan_con.gameObject.layer != this.gameObject.layer)
 		{
-			float damage = paodan_con.damage;
 			if (this.cur_hp > 0 && !this.ship_con.in_sheild)
 			{
-				this.GetDamage((int)damage);
+				this.GetDamage((int)paodan_con.damage);
 				this.explosion_manager.do_explosion_small((other.transform.position + this.transform.position) / 2f);
 			}
 			else if (this.cur_hp > 0 && this.ship_con.in_sheild)
