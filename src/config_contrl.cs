@@ -16,7 +16,7 @@ public class config_contrl : UnityEngine.MonoBehaviour
 	{
 		if (this.audiosource)
 		{
-			this.audiosource.volume = (float)(1 - UnityEngine.PlayerPrefs.GetInt("music"));
+			this.audiosource.volume = 1 - UnityEngine.PlayerPrefs.GetInt("music");
 		}
 		if (this.lights)
 		{

@@ -23,8 +23,8 @@ public class free_coin_con : UnityEngine.MonoBehaviour
 		{
 			UnityEngine.PlayerPrefs.SetString("setmultitime", System.DateTime.Now.ToString());
 		}
-		System.TimeSpan value = System.DateTime.Now - System.DateTime.Parse(UnityEngine.PlayerPrefs.GetString("setmultitime"));
-		if (!(value.TotalSeconds <= 5400.0))
+		System.TimeSpan since_multi = System.DateTime.Now - System.DateTime.Parse(UnityEngine.PlayerPrefs.GetString("setmultitime"));
+		if (since_multi.TotalSeconds > 5400.0)
 		{
 			UnityEngine.PlayerPrefs.SetInt("nextmulti", 0);
 		}
@@ -33,13 +33,13 @@ public class free_coin_con : UnityEngine.MonoBehaviour
 	{
 		System.TimeSpan elapsed = System.DateTime.Now - System.DateTime.Parse(UnityEngine.PlayerPrefs.GetString("freetime"));
 		int multi = UnityEngine.PlayerPrefs.GetInt("nextmulti");
-		int seconds_left = (int)((double)(20 + multi * multi * 15) - elapsed.TotalSeconds);
+		int seconds_left = (int)(20 + multi * multi * 15 - elapsed.TotalSeconds);
 		if (seconds_left < 0)
 		{
 			seconds_left = 0;
 		}
 		this.next_time_uilabel.text = "FREE COINS IN:" + seconds_left.ToString() + " s";
-		if (!((double)(20 + multi * multi * 15) - elapsed.TotalSeconds > 0.0))
+		if (20 + multi * multi * 15 - elapsed.TotalSeconds <= 0.0)
 		{
 			if (Prime31.AdMobAndroid.isInterstitialReady())
 			{

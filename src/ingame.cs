@@ -263,8 +263,7 @@ public class ingame : MonoBehaviour
 
 	public virtual int rewards_count(int type_in)
 	{
-		int money;
-		money = 0;
+		int money = 0;
 		switch (type_in)
 		{
 		case 0:
@@ -273,7 +272,7 @@ public class ingame : MonoBehaviour
 			money = cur_stage * 1800 + cur_mission * 150 + 800;
 			if (cur_mission == 6)
 			{
-				money = (int)((float)money * 1.5f);
+				money = (int)(money * 1.5f);
 			}
 			else if (cur_mission == 12)
 			{
@@ -284,8 +283,6 @@ public class ingame : MonoBehaviour
 			money = 50 + cur_stage * 100;
 			break;
 		}
-		// Win only, and only when this mission index is higher than the stored one, so replays
-		// never lower the saved progress.
 		if (PlayerPrefs.GetInt("mission") >= cur_stage * 12 + cur_mission)
 		{
 			money = 50 + cur_stage * 100;
@@ -293,6 +290,8 @@ public class ingame : MonoBehaviour
 		// Adds to the saved coin total right away; calling this again for the same result pays
 		// twice.
 		PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + money);
+		// Win only, and only when this mission index is higher than the stored one, so replays
+		// never lower the saved progress.
 		if (type_in == 0 && cur_stage * 12 + cur_mission > PlayerPrefs.GetInt("mission"))
 		{
 			PlayerPrefs.SetInt("mission", cur_stage * 12 + cur_mission);
@@ -311,9 +310,8 @@ public class ingame : MonoBehaviour
 	{
 		if (!loading.showad)
 		{
-			TimeSpan timeSpan = default(TimeSpan);
-			timeSpan = DateTime.Now - DateTime.Parse("6/5/2014 1:00:00 AM", System.Globalization.CultureInfo.InvariantCulture);
-			if (timeSpan.TotalSeconds > 1.0)
+			TimeSpan since_start = DateTime.Now - DateTime.Parse("6/5/2014 1:00:00 AM", System.Globalization.CultureInfo.InvariantCulture);
+			if (since_start.TotalSeconds > 1.0)
 			{
 				loading.showad = true;
 				PlayerPrefs.SetInt("ad", 1);
