@@ -259,7 +259,7 @@ namespace UnityEngine
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { clipVolume = volume; }
     }
 
-    public enum LightShadows { None, Hard, Soft }
+    public enum LightShadows { None, Hard }
 
     public class Light : Behaviour
     {
